@@ -1,0 +1,390 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Collections;
+
+namespace ObjectToXml
+{
+    /// <summary>
+    /// 将对象转换为XML
+    /// </summary>
+    public class ObjectToXml
+    {
+        #region 功能代码
+
+        static ArrayList _Variable3 = new ArrayList();
+
+        #region 对外接口
+        public static string GetObjXml(Object _Obj)
+        {
+            //标准变量值
+            _Variable3 = _SetVariable3();
+
+            return _GetObjXml(_Obj);
+        }
+        #endregion
+
+        #region 总代码
+
+        /// <summary>
+        /// 获取对象XML
+        /// </summary>
+        /// <param name="_Obj">对象</param>
+        /// <returns></returns>
+        private static string _GetObjXml(Object _Obj)
+        {
+            //根据是否是System.Runtime.Type 这个类型进行不同的转换
+            if (_Obj.GetType().ToString().Contains("System.Runtime"))
+            {
+                return "<" + ((Type)_Obj).Name + ">" +
+
+                //解析Object的字段成变量
+                //最终将所有字段放在变量_Info中，包括子字段
+                _ObjForeach(_Obj, "") +
+
+                "</" + ((Type)_Obj).Name + ">";
+            }
+            else
+            {
+                return "<" + _Obj.GetType().Name + ">" +
+
+                //解析Object的字段成变量
+                //最终将所有字段放在变量_Info中，包括子字段
+                _ObjForeach(_Obj, "") +
+
+                "</" + _Obj.GetType().Name + ">";
+            }
+        }
+
+        /// <summary>
+        /// 枚举Object字段成_Info串
+        /// </summary>
+        /// <param name="_Obj">要枚举的对象</param>
+        /// <param name="_Info">枚举后的串</param>
+        /// <returns></returns>
+        private static string _ObjForeach(Object _Obj, string _Info)
+        {
+            Type type = null;
+            //对象是否是System.Type类型。若是其字段需要用不同方式获得
+            if (_Obj.GetType().ToString().Contains("System.Runtime"))
+            {
+                type = (Type)_Obj;
+            }
+            else
+            {
+                type = _Obj.GetType();
+            }
+
+            MemberInfo[] propertyInfos = type.GetMembers();
+            for (int i = 0; i < propertyInfos.Length; i++)
+            {
+                MemberInfo property = propertyInfos[i];
+                if (property.MemberType == MemberTypes.Field)
+                {
+                    FieldInfo _FieldInfo = (FieldInfo)property;
+                    try
+                    {
+                        //按不同类型进行不同的处理
+                        if (_IsVariable3(_FieldInfo.GetValue(_Obj)))
+                        {
+                            _Info = _Info + "<" + property.Name + " type=\"" +
+                                _FieldInfo.GetValue(_Obj).GetType().Name +
+                                "\">" +
+                                _StrToXml((_FieldInfo.GetValue(_Obj)).ToString()) +
+                                "</" + property.Name + ">\r\n";
+                        }
+                        else
+                            if (_FieldInfo.GetValue(_Obj).GetType().IsGenericType)
+                            {
+                                _Info = _Info + "<" + property.Name + " type=\"" +
+                                    _FieldInfo.GetValue(_Obj).GetType().Name +
+                                    "\" >\r\n";
+                                _Info = _ObjGenericType(_FieldInfo.GetValue(_Obj), _Info) + "\r\n";
+                                _Info = _Info + "</" + property.Name + ">\r\n";
+
+                            }
+                            else
+                                if (_FieldInfo.GetValue(_Obj).GetType().IsArray)
+                                {
+                                    _Info = _Info + "<" + property.Name + " type=\"" +
+                                        _FieldInfo.GetValue(_Obj).GetType().Name +
+                                        "\" >\r\n";
+                                    _Info = _ObjGenericType(_FieldInfo.GetValue(_Obj), _Info) + "\r\n";
+                                    _Info = _Info + "</" + property.Name + ">\r\n";
+
+                                }
+                                else
+                                    if (_FieldInfo.GetValue(_Obj).GetType().IsEnum)
+                    {
+                        _Info = _Info + "<" + property.Name + " type=\"" +
+                             _FieldInfo.GetValue(_Obj).GetType().Name +
+                             "\">" +
+                             _StrToXml((_FieldInfo.GetValue(_Obj)).ToString()) +
+                             "</" + property.Name + ">\r\n";
+                    }
+                    else
+                        if (_FieldInfo.GetValue(_Obj).GetType() == new Hashtable().GetType())
+                        {
+                            _Info = _Info + "<" + _FieldInfo.Name + " type=\"" +
+                                _FieldInfo.GetValue(_Obj).GetType().Name +
+                                "\" >\r\n";
+                            _Info = _ObjHashtable(_FieldInfo.GetValue(_Obj), _Info) + "\r\n";
+                            _Info = _Info + "</" + property.Name + ">\r\n";
+
+                        }
+                        else
+                            if (_FieldInfo.GetValue(_Obj).GetType() == new ArrayList().GetType())
+                            {
+                                _Info = _Info + "<" + property.Name + " type=\"" +
+                                    _FieldInfo.GetValue(_Obj).GetType().Name +
+                                    "\" >\r\n";
+                                _Info = _ObjGenericType(_FieldInfo.GetValue(_Obj), _Info);
+                                _Info = _Info + "</" + property.Name + ">\r\n";
+
+                            }
+                            else
+                            {
+                                _Info = _Info + "<" + property.Name + " type=\"" +
+                                    _FieldInfo.GetValue(_Obj).GetType().Name +
+                                    "\" >\r\n";
+                                //迭代调用此函数
+                                _Info = _ObjForeach(_FieldInfo.GetValue(_Obj), _Info);
+                                _Info = _Info + "</" + property.Name + ">\r\n";
+                            }
+                    }
+                    catch { }
+                }
+                else
+                    if (property.MemberType == MemberTypes.Property)
+                    {
+                        try
+                        {
+                            //从属性获取值
+                            MethodInfo _MetodInfo = type.GetProperty(property.Name).GetGetMethod();
+                            //转换为变量
+                            if (!_IsVariable3(_MetodInfo.Invoke(_Obj, null)))
+                            {
+                                //如果是泛型
+                                if (_MetodInfo.Invoke(_Obj, null).GetType().IsGenericType)
+                                {
+                                    _Info = _Info + "<" + property.Name + " type=\"" +
+                                        _MetodInfo.Invoke(_Obj, null).GetType().Name +
+                                        "\" >\r\n";
+                                    _Info = _ObjGenericType(_MetodInfo.Invoke(_Obj, null), _Info) + "\r\n";
+                                    _Info = _Info + "</" + property.Name + ">\r\n";
+
+                                }
+                                else
+                                //如果是数组
+                                    if (_MetodInfo.Invoke(_Obj, null).GetType().IsArray)
+                                    {
+                                        _Info = _Info + "<" + property.Name + " type=\"" +
+                                            _MetodInfo.Invoke(_Obj, null).GetType().Name +
+                                            "\" >\r\n";
+                                        _Info = _ObjGenericType(_MetodInfo.Invoke(_Obj, null), _Info) + "\r\n";
+                                        _Info = _Info + "</" + property.Name + ">\r\n";
+
+                                    }
+                                    else
+                                    if (_MetodInfo.Invoke(_Obj, null).GetType().IsEnum)
+                                    {
+                                        _Info = _Info + "<" + property.Name + " type=\"" +
+                                             _MetodInfo.Invoke(_Obj, null).GetType().Name +
+                                             "\">" +
+                                             _StrToXml((_MetodInfo.Invoke(_Obj, null)).ToString()) +
+                                             "</" + property.Name + ">\r\n";
+                                    }
+                                    else
+                                        if (_MetodInfo.Invoke(_Obj, null).GetType() == new Hashtable().GetType())
+                                    {
+                                        _Info = _Info + "<" + property.Name + " type=\"" +
+                                            _MetodInfo.Invoke(_Obj, null).GetType().Name +
+                                            "\" >\r\n";
+                                        _Info = _ObjHashtable(_MetodInfo.Invoke(_Obj, null), _Info) + "\r\n";
+                                        _Info = _Info + "</" + property.Name + ">\r\n";
+
+                                    }
+                                    else
+                                        if (_MetodInfo.Invoke(_Obj, null).GetType() == new ArrayList().GetType())
+                                        {
+                                            _Info = _Info + "<" + property.Name + " type=\"" +
+                                                _MetodInfo.Invoke(_Obj, null).GetType().Name +
+                                                "\" >\r\n";
+                                            _Info = _ObjGenericType(_MetodInfo.Invoke(_Obj, null), _Info);
+                                            _Info = _Info + "</" + property.Name + ">\r\n";
+
+                                        }
+                                        else
+                                        {
+                                            _Info = _Info + "<" + property.Name + " type=\"" +
+                                                _MetodInfo.Invoke(_Obj, null).GetType().Name +
+                                                "\" >\r\n";
+                                            //迭代调用此函数
+                                            _Info = _ObjForeach(_MetodInfo.Invoke(_Obj, null), _Info);
+                                            _Info = _Info + "</" + property.Name + ">\r\n";
+                                        }
+                            }
+                            else
+                            {
+                                _Info = _Info + "<" + property.Name + " type=\"" +
+                                             _MetodInfo.Invoke(_Obj, null).GetType().Name +
+                                             "\">" +
+                                             _StrToXml((_MetodInfo.Invoke(_Obj, null)).ToString()) +
+                                             "</" + property.Name + ">\r\n";
+                            }
+                        }
+                        catch { }
+                    }
+            }
+
+
+            return _Info;
+        }
+
+        /// <summary>
+        /// 解析泛型类型
+        /// </summary>
+        /// <param name="_Obj"></param>
+        /// <param name="_Info"></param>
+        /// <returns></returns>
+        private static string _ObjGenericType(Object _Obj, string _Info)
+        {
+            foreach (Object obj in (IEnumerable)_Obj)
+            {
+                if (_IsVariable3(obj))
+                {
+                    _Info += "<item>\r\n";
+                    _Info = _Info + "<" + obj.GetType().Name +
+                                ">" + _StrToXml(obj.ToString()) +
+                                "</" + obj.GetType().Name + ">\r\n";
+                    _Info += "</item>\r\n";
+                }
+                else
+                {
+                    _Info += "<item>\r\n";
+                    _Info = _ObjForeach(obj, _Info) + "\r\n";
+                    _Info += "</item>\r\n";
+                }
+            }
+            return _Info;
+        }
+
+        /// <summary>
+        /// 解析Hashtable类型
+        /// </summary>
+        /// <param name="_Obj"></param>
+        /// <param name="_Info"></param>
+        /// <returns></returns>
+        private static string _ObjHashtable(Object _Obj, string _Info)
+        {
+            foreach (Object obj in ((Hashtable)_Obj).Keys)
+            {
+                _Info += "<item>\r\n";
+                _Info = _Info + "<key type=\"" + obj.GetType().Name
+                    + "\">" + _StrToXml(obj.ToString()) + "</key>\r\n";
+                _Info = _Info + "<values type=\"" + ((Hashtable)_Obj)[obj].GetType().Name +
+                    "\">" + _StrToXml(((Hashtable)_Obj)[obj].ToString()) + "</values>\r\n";
+                _Info += "</item>\r\n";
+            }
+            return _Info;
+        }
+
+
+        /// <summary>
+        /// 解析Enum类型
+        /// </summary>
+        /// <param name="_Obj"></param>
+        /// <param name="_Info"></param>
+        /// <returns></returns>
+        private static string _ObjEnum(Object _Obj, string _Info)
+        {
+            String[] s = Enum.GetNames(_Obj.GetType());
+
+            return _ObjGenericType(s, _Info);
+        }
+
+        /// <summary>
+        /// 判断是标准变量类型的实例
+        /// </summary>
+        /// <param name="_object"></param>
+        /// <returns></returns>
+        private static bool _IsVariable3(object _object)
+        {
+            for (int i = 0; i < _Variable3.Count; i++)
+            {
+                if ((Type)_object.GetType() == (Type)_Variable3[i])
+                    return true;
+            }
+            return false;
+        }
+
+
+        /// <summary>
+        /// 将&lt;&gt;转换为xml格式
+        /// </summary>
+        /// <param name="str">原字符串</param>
+        /// <returns></returns>
+        private static string _StrToXml(string str)
+        {
+            //& &amp; 
+            //< &lt;  
+            //> &gt;  
+            //' &apos;  
+            //" &quot;  
+
+            str = str.Replace("&", "&amp;");
+            str = str.Replace("<", "&lt;");
+            str = str.Replace(">", "&gt;");
+            str = str.Replace("'", "&apos;");
+            str = str.Replace("\"", "&quot;");
+
+            return str;
+        }
+        #endregion
+
+        #region 标准变量值数组
+        private static ArrayList _SetVariable3()
+        {
+            ArrayList _Variable3 = new ArrayList();
+            int int1 = 1;
+            //Int32
+            _Variable3.Add(int1.GetType());
+            //Byte
+            _Variable3.Add(Convert.ToByte(int1).GetType());
+            //String
+            _Variable3.Add(Convert.ToString(int1).GetType());
+            //Boolean
+            _Variable3.Add(Convert.ToBoolean(int1).GetType());
+            //DateTime
+            _Variable3.Add(Convert.ToDateTime("2009-06-01").GetType());
+            //Char
+            _Variable3.Add(Convert.ToChar(int1).GetType());
+            //Decimal
+            _Variable3.Add(Convert.ToDecimal(int1).GetType());
+            //Double
+            _Variable3.Add(Convert.ToDouble(int1).GetType());
+            //Int16
+            _Variable3.Add(Convert.ToInt16(int1).GetType());
+            //Int32
+            _Variable3.Add(Convert.ToInt32(int1).GetType());
+            //Int64
+            _Variable3.Add(Convert.ToInt64(int1).GetType());
+            //SByte
+            _Variable3.Add(Convert.ToSByte(int1).GetType());
+            //Single
+            _Variable3.Add(Convert.ToSingle(int1).GetType());
+            //UInt16
+            _Variable3.Add(Convert.ToUInt16(int1).GetType());
+            //UInt32
+            _Variable3.Add(Convert.ToUInt32(int1).GetType());
+            //UInt64
+            _Variable3.Add(Convert.ToUInt64(int1).GetType());
+
+            return _Variable3;
+        }
+        #endregion
+
+        #endregion
+
+    }
+}
