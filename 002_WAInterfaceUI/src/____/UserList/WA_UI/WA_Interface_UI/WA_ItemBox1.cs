@@ -10,7 +10,6 @@ namespace WA_Interface
     public partial class WA_ItemBox1 : UserControl
     {
         #region 成员变量
-        private float _WaBarColorFocus = 0.95f;
         private string _WaTitle = "自定义";
         private string _WaInfo = "自定义内容";
         #endregion
@@ -95,16 +94,8 @@ namespace WA_Interface
         [Description("获取或设置控件背景颜色焦点")]
         public float WaBarColorFocus
         {
-            get { return _WaBarColorFocus; }
-            set
-            {
-                if (value < 0)
-                    _WaBarColorFocus = 0;
-                else if (value > 1)
-                    _WaBarColorFocus = 1;
-                else
-                    _WaBarColorFocus = value;
-            }
+            get { return wA_GroupBox11.WaBarColorFocus; }
+            set { wA_GroupBox11.WaBarColorFocus = value; }
         }
         /// <summary>
         /// 获取或设置控件背景颜色缩放比例
