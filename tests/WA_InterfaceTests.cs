@@ -28,12 +28,12 @@ namespace Tests
             return icon;
         }
 
-        /// <summary>x of the leftmost and rightmost matching pixels in rows y0 to y1 - 1, or null</summary>
+        /// <summary>x of the leftmost and rightmost matching pixels in rows y0 to y1 - 1</summary>
         static int[] Span(Bitmap bitmap, Func<Color, bool> match, int y0, int y1)
         {
             var xs = Enumerable.Range(0, bitmap.Width)
                 .Where(x => Enumerable.Range(y0, y1 - y0).Any(y => match(bitmap.GetPixel(x, y)))).ToList();
-            return xs.Count == 0 ? null : new[] { xs.Min(), xs.Max() };
+            return new[] { xs.Min(), xs.Max() };
         }
 
         static bool Reddish(Color c) { return c.R > 150 && c.G < 90 && c.B < 90; }
