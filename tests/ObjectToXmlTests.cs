@@ -1,6 +1,8 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml;
 using System.Xml.Linq;
 using Xunit;
 
@@ -22,15 +24,25 @@ namespace Tests
         public List<int> Numbers = new List<int> { 1, 2 };
         public Inner[] Children = { new Inner() };
         public ArrayList Mixed = new ArrayList { "x", 3 };
-        public Hashtable Table = new Hashtable { { "k", 5 } };
+        public Hashtable Table = new Hashtable { { "k", 5 }, { "n", null } };
         public string Missing = null;
         public double Ratio { get; set; } = 0.5;
+        public string NoValue { get { return null; } }
+        public Guid Id = Guid.NewGuid();
+        public TimeSpan Span = TimeSpan.FromMinutes(2);
+        public Sample Self;
+        public KeyValuePair<string, int> Pair = new KeyValuePair<string, int>("p", 9);
+        public List<string> WithNull = new List<string> { "a", null, "b" };
+        public IEnumerable<int> Broken { get { return new[] { 1, 0 }.Select(x => 1 / x); } }
+
+        public Sample() { Self = this; }
     }
 
     public class WithStatics
     {
         public static string Name = "s";
         public static int Count { get { return 3; } }
+        public static WithStatics Default = new WithStatics();
         public int Instance = 1;
         public string InstanceProperty { get; set; } = "p";
     }
@@ -40,7 +52,8 @@ namespace Tests
         [Fact]
         public void Object_BecomesXmlOfItsPublicMembers()
         {
-            string xml = ObjectToXml.ObjectToXml.GetObjXml(new Sample());
+            Sample sample = new Sample();
+            string xml = ObjectToXml.ObjectToXml.GetObjXml(sample);
             XElement root = XElement.Parse(xml);
 
             Assert.Equal("Sample", root.Name.LocalName);
@@ -51,7 +64,16 @@ namespace Tests
             Assert.Equal("Shade", (string)root.Element("Shade").Attribute("type"));
             Assert.Equal("0.5", root.Element("Ratio").Value);
             Assert.Equal("Double", (string)root.Element("Ratio").Attribute("type"));
-            Assert.Null(root.Element("Missing"));
+            Assert.Equal("", root.Element("Missing").Value);
+            Assert.Null(root.Element("Missing").Attribute("type"));
+            Assert.Equal("", root.Element("NoValue").Value);
+            Assert.Null(root.Element("Broken"));
+            Assert.Equal(sample.Id.ToString(), root.Element("Id").Value);
+            Assert.Equal("1200000000", root.Element("Span").Element("Ticks").Value);
+            Assert.Empty(root.Element("Self").Elements());
+            Assert.Equal("p", root.Element("Pair").Element("Key").Value);
+            Assert.Equal("9", root.Element("Pair").Element("Value").Value);
+            Assert.Equal(new[] { "a", "", "b" }, root.Element("WithNull").Elements("item").Select(i => i.Value));
 
             XElement child = root.Element("Child");
             Assert.Equal("Inner", (string)child.Attribute("type"));
@@ -62,10 +84,13 @@ namespace Tests
             Assert.Equal("7", root.Element("Children").Element("item").Element("Id").Value);
             Assert.Equal(new[] { "x", "3" }, root.Element("Mixed").Elements("item").Select(i => i.Elements().Single().Value));
 
-            XElement entry = root.Element("Table").Element("item");
-            Assert.Equal("k", entry.Element("key").Value);
+            XElement entry = root.Element("Table").Elements("item").Single(i => i.Element("key").Value == "k");
             Assert.Equal("5", entry.Element("values").Value);
             Assert.Equal("Int32", (string)entry.Element("values").Attribute("type"));
+            Assert.Equal("", root.Element("Table").Elements("item").Single(i => i.Element("key").Value == "n").Element("values").Value);
+
+            XElement list = XElement.Parse(ObjectToXml.ObjectToXml.GetObjXml(new List<int> { 1 }));
+            Assert.Equal("List`1", XmlConvert.DecodeName(list.Name.LocalName));
         }
 
         [Fact]
@@ -78,6 +103,8 @@ namespace Tests
             Assert.Equal("3", root.Element("Count").Value);
             Assert.Null(root.Element("Instance"));
             Assert.Null(root.Element("InstanceProperty"));
+            Assert.Equal("1", root.Element("Default").Element("Instance").Value);
+            Assert.Null(root.Element("Default").Element("Name"));
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Collections;
+using System.Xml;
 
 namespace ObjectToXml
 {
@@ -14,11 +15,16 @@ namespace ObjectToXml
 
         static ArrayList _Variable3 = new ArrayList();
 
+        //正在展开的对象链，用于截断循环引用
+        [ThreadStatic]
+        static ArrayList _Parents;
+
         #region 对外接口
         public static string GetObjXml(Object _Obj)
         {
             //标准变量值
             _Variable3 = _SetVariable3();
+            _Parents = new ArrayList();
 
             return _GetObjXml(_Obj);
         }
@@ -36,23 +42,23 @@ namespace ObjectToXml
             //根据是否是System.Runtime.Type 这个类型进行不同的转换
             if (_Obj.GetType().ToString().Contains("System.Runtime"))
             {
-                return "<" + ((Type)_Obj).Name + ">" +
+                return "<" + XmlConvert.EncodeName(((Type)_Obj).Name) + ">" +
 
                 //解析Object的字段成变量
                 //最终将所有字段放在变量_Info中，包括子字段
                 _ObjForeach(_Obj, "") +
 
-                "</" + ((Type)_Obj).Name + ">";
+                "</" + XmlConvert.EncodeName(((Type)_Obj).Name) + ">";
             }
             else
             {
-                return "<" + _Obj.GetType().Name + ">" +
+                return "<" + XmlConvert.EncodeName(_Obj.GetType().Name) + ">" +
 
                 //解析Object的字段成变量
                 //最终将所有字段放在变量_Info中，包括子字段
                 _ObjForeach(_Obj, "") +
 
-                "</" + _Obj.GetType().Name + ">";
+                "</" + XmlConvert.EncodeName(_Obj.GetType().Name) + ">";
             }
         }
 
@@ -75,15 +81,29 @@ namespace ObjectToXml
                 type = _Obj.GetType();
             }
 
-            MemberInfo[] propertyInfos = type.GetMembers();
+            //对象已在展开链中（循环引用）则不再展开
+            foreach (Object _Parent in _Parents)
+                if (ReferenceEquals(_Parent, _Obj))
+                    return _Info;
+            //嵌套的对象只取实例成员，其静态成员（如Guid.Empty）会无限展开
+            MemberInfo[] propertyInfos = _Parents.Count == 0 ? type.GetMembers() : type.GetMembers(BindingFlags.Public | BindingFlags.Instance);
+            _Parents.Add(_Obj);
             for (int i = 0; i < propertyInfos.Length; i++)
             {
                 MemberInfo property = propertyInfos[i];
+                //成员出错时整体去掉，不留下未闭合的标签
+                string _InfoBefore = _Info;
                 if (property.MemberType == MemberTypes.Field)
                 {
                     FieldInfo _FieldInfo = (FieldInfo)property;
                     try
                     {
+                        //值为null时写空元素
+                        if (_FieldInfo.GetValue(_Obj) == null)
+                        {
+                            _Info = _Info + "<" + property.Name + " />\r\n";
+                        }
+                        else
                         //按不同类型进行不同的处理
                         if (_IsVariable3(_FieldInfo.GetValue(_Obj)))
                         {
@@ -94,7 +114,7 @@ namespace ObjectToXml
                                 "</" + property.Name + ">\r\n";
                         }
                         else
-                            if (_FieldInfo.GetValue(_Obj).GetType().IsGenericType)
+                            if (_FieldInfo.GetValue(_Obj).GetType().IsGenericType && _FieldInfo.GetValue(_Obj) is IEnumerable)
                             {
                                 _Info = _Info + "<" + property.Name + " type=\"" +
                                     _FieldInfo.GetValue(_Obj).GetType().Name +
@@ -152,7 +172,7 @@ namespace ObjectToXml
                                 _Info = _Info + "</" + property.Name + ">\r\n";
                             }
                     }
-                    catch { }
+                    catch { _Info = _InfoBefore; }
                 }
                 else
                     if (property.MemberType == MemberTypes.Property)
@@ -161,11 +181,17 @@ namespace ObjectToXml
                         {
                             //从属性获取值
                             MethodInfo _MetodInfo = type.GetProperty(property.Name).GetGetMethod();
+                            //值为null时写空元素
+                            if (_MetodInfo.Invoke(_Obj, null) == null)
+                            {
+                                _Info = _Info + "<" + property.Name + " />\r\n";
+                            }
+                            else
                             //转换为变量
                             if (!_IsVariable3(_MetodInfo.Invoke(_Obj, null)))
                             {
                                 //如果是泛型
-                                if (_MetodInfo.Invoke(_Obj, null).GetType().IsGenericType)
+                                if (_MetodInfo.Invoke(_Obj, null).GetType().IsGenericType && _MetodInfo.Invoke(_Obj, null) is IEnumerable)
                                 {
                                     _Info = _Info + "<" + property.Name + " type=\"" +
                                         _MetodInfo.Invoke(_Obj, null).GetType().Name +
@@ -233,9 +259,10 @@ namespace ObjectToXml
                                              "</" + property.Name + ">\r\n";
                             }
                         }
-                        catch { }
+                        catch { _Info = _InfoBefore; }
                     }
             }
+            _Parents.RemoveAt(_Parents.Count - 1);
 
 
             return _Info;
@@ -251,6 +278,11 @@ namespace ObjectToXml
         {
             foreach (Object obj in (IEnumerable)_Obj)
             {
+                if (obj == null)
+                {
+                    _Info += "<item>\r\n</item>\r\n";
+                }
+                else
                 if (_IsVariable3(obj))
                 {
                     _Info += "<item>\r\n";
@@ -282,6 +314,9 @@ namespace ObjectToXml
                 _Info += "<item>\r\n";
                 _Info = _Info + "<key type=\"" + obj.GetType().Name
                     + "\">" + _StrToXml(obj.ToString()) + "</key>\r\n";
+                if (((Hashtable)_Obj)[obj] == null)
+                    _Info = _Info + "<values />\r\n";
+                else
                 _Info = _Info + "<values type=\"" + ((Hashtable)_Obj)[obj].GetType().Name +
                     "\">" + _StrToXml(((Hashtable)_Obj)[obj].ToString()) + "</values>\r\n";
                 _Info += "</item>\r\n";
@@ -379,6 +414,8 @@ namespace ObjectToXml
             _Variable3.Add(Convert.ToUInt32(int1).GetType());
             //UInt64
             _Variable3.Add(Convert.ToUInt64(int1).GetType());
+            //Guid
+            _Variable3.Add(Guid.Empty.GetType());
 
             return _Variable3;
         }
