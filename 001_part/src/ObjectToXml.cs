@@ -13,7 +13,7 @@ namespace ObjectToXml
     {
         #region 功能代码
 
-        static ArrayList _Variable3 = new ArrayList();
+        static ArrayList _StandardTypes = new ArrayList();
 
         //正在展开的对象链，用于截断循环引用
         [ThreadStatic]
@@ -23,7 +23,7 @@ namespace ObjectToXml
         public static string GetObjXml(Object _Obj)
         {
             //标准变量值
-            _Variable3 = _SetVariable3();
+            _StandardTypes = _SetStandardTypes();
             _Parents = new ArrayList();
 
             return _GetObjXml(_Obj);
@@ -86,61 +86,61 @@ namespace ObjectToXml
                 if (ReferenceEquals(_Parent, _Obj))
                     return _Info;
             //嵌套的对象只取实例成员，其静态成员（如Guid.Empty）会无限展开
-            MemberInfo[] propertyInfos = _Parents.Count == 0 ? type.GetMembers() : type.GetMembers(BindingFlags.Public | BindingFlags.Instance);
+            MemberInfo[] memberInfos = _Parents.Count == 0 ? type.GetMembers() : type.GetMembers(BindingFlags.Public | BindingFlags.Instance);
             _Parents.Add(_Obj);
-            for (int i = 0; i < propertyInfos.Length; i++)
+            for (int i = 0; i < memberInfos.Length; i++)
             {
-                MemberInfo property = propertyInfos[i];
+                MemberInfo member = memberInfos[i];
                 //成员出错时整体去掉，不留下未闭合的标签
                 string _InfoBefore = _Info;
-                if (property.MemberType == MemberTypes.Field)
+                if (member.MemberType == MemberTypes.Field)
                 {
-                    FieldInfo _FieldInfo = (FieldInfo)property;
+                    FieldInfo _FieldInfo = (FieldInfo)member;
                     try
                     {
                         //值为null时写空元素
                         if (_FieldInfo.GetValue(_Obj) == null)
                         {
-                            _Info = _Info + "<" + property.Name + " />\r\n";
+                            _Info = _Info + "<" + member.Name + " />\r\n";
                         }
                         else
                         //按不同类型进行不同的处理
-                        if (_IsVariable3(_FieldInfo.GetValue(_Obj)))
+                        if (_IsStandardType(_FieldInfo.GetValue(_Obj)))
                         {
-                            _Info = _Info + "<" + property.Name + " type=\"" +
+                            _Info = _Info + "<" + member.Name + " type=\"" +
                                 _FieldInfo.GetValue(_Obj).GetType().Name +
                                 "\">" +
                                 _StrToXml((_FieldInfo.GetValue(_Obj)).ToString()) +
-                                "</" + property.Name + ">\r\n";
+                                "</" + member.Name + ">\r\n";
                         }
                         else
                             if (_FieldInfo.GetValue(_Obj).GetType().IsGenericType && _FieldInfo.GetValue(_Obj) is IEnumerable)
                             {
-                                _Info = _Info + "<" + property.Name + " type=\"" +
+                                _Info = _Info + "<" + member.Name + " type=\"" +
                                     _FieldInfo.GetValue(_Obj).GetType().Name +
                                     "\" >\r\n";
                                 _Info = _ObjGenericType(_FieldInfo.GetValue(_Obj), _Info) + "\r\n";
-                                _Info = _Info + "</" + property.Name + ">\r\n";
+                                _Info = _Info + "</" + member.Name + ">\r\n";
 
                             }
                             else
                                 if (_FieldInfo.GetValue(_Obj).GetType().IsArray)
                                 {
-                                    _Info = _Info + "<" + property.Name + " type=\"" +
+                                    _Info = _Info + "<" + member.Name + " type=\"" +
                                         _FieldInfo.GetValue(_Obj).GetType().Name +
                                         "\" >\r\n";
                                     _Info = _ObjGenericType(_FieldInfo.GetValue(_Obj), _Info) + "\r\n";
-                                    _Info = _Info + "</" + property.Name + ">\r\n";
+                                    _Info = _Info + "</" + member.Name + ">\r\n";
 
                                 }
                                 else
                                     if (_FieldInfo.GetValue(_Obj).GetType().IsEnum)
                     {
-                        _Info = _Info + "<" + property.Name + " type=\"" +
+                        _Info = _Info + "<" + member.Name + " type=\"" +
                              _FieldInfo.GetValue(_Obj).GetType().Name +
                              "\">" +
                              _StrToXml((_FieldInfo.GetValue(_Obj)).ToString()) +
-                             "</" + property.Name + ">\r\n";
+                             "</" + member.Name + ">\r\n";
                     }
                     else
                         if (_FieldInfo.GetValue(_Obj).GetType() == new Hashtable().GetType())
@@ -149,114 +149,114 @@ namespace ObjectToXml
                                 _FieldInfo.GetValue(_Obj).GetType().Name +
                                 "\" >\r\n";
                             _Info = _ObjHashtable(_FieldInfo.GetValue(_Obj), _Info) + "\r\n";
-                            _Info = _Info + "</" + property.Name + ">\r\n";
+                            _Info = _Info + "</" + member.Name + ">\r\n";
 
                         }
                         else
                             if (_FieldInfo.GetValue(_Obj).GetType() == new ArrayList().GetType())
                             {
-                                _Info = _Info + "<" + property.Name + " type=\"" +
+                                _Info = _Info + "<" + member.Name + " type=\"" +
                                     _FieldInfo.GetValue(_Obj).GetType().Name +
                                     "\" >\r\n";
                                 _Info = _ObjGenericType(_FieldInfo.GetValue(_Obj), _Info);
-                                _Info = _Info + "</" + property.Name + ">\r\n";
+                                _Info = _Info + "</" + member.Name + ">\r\n";
 
                             }
                             else
                             {
-                                _Info = _Info + "<" + property.Name + " type=\"" +
+                                _Info = _Info + "<" + member.Name + " type=\"" +
                                     _FieldInfo.GetValue(_Obj).GetType().Name +
                                     "\" >\r\n";
                                 //迭代调用此函数
                                 _Info = _ObjForeach(_FieldInfo.GetValue(_Obj), _Info);
-                                _Info = _Info + "</" + property.Name + ">\r\n";
+                                _Info = _Info + "</" + member.Name + ">\r\n";
                             }
                     }
                     catch { _Info = _InfoBefore; }
                 }
                 else
-                    if (property.MemberType == MemberTypes.Property)
+                    if (member.MemberType == MemberTypes.Property)
                     {
                         try
                         {
                             //从属性获取值
-                            MethodInfo _MetodInfo = type.GetProperty(property.Name).GetGetMethod();
+                            MethodInfo _MethodInfo = type.GetProperty(member.Name).GetGetMethod();
                             //值为null时写空元素
-                            if (_MetodInfo.Invoke(_Obj, null) == null)
+                            if (_MethodInfo.Invoke(_Obj, null) == null)
                             {
-                                _Info = _Info + "<" + property.Name + " />\r\n";
+                                _Info = _Info + "<" + member.Name + " />\r\n";
                             }
                             else
                             //转换为变量
-                            if (!_IsVariable3(_MetodInfo.Invoke(_Obj, null)))
+                            if (!_IsStandardType(_MethodInfo.Invoke(_Obj, null)))
                             {
                                 //如果是泛型
-                                if (_MetodInfo.Invoke(_Obj, null).GetType().IsGenericType && _MetodInfo.Invoke(_Obj, null) is IEnumerable)
+                                if (_MethodInfo.Invoke(_Obj, null).GetType().IsGenericType && _MethodInfo.Invoke(_Obj, null) is IEnumerable)
                                 {
-                                    _Info = _Info + "<" + property.Name + " type=\"" +
-                                        _MetodInfo.Invoke(_Obj, null).GetType().Name +
+                                    _Info = _Info + "<" + member.Name + " type=\"" +
+                                        _MethodInfo.Invoke(_Obj, null).GetType().Name +
                                         "\" >\r\n";
-                                    _Info = _ObjGenericType(_MetodInfo.Invoke(_Obj, null), _Info) + "\r\n";
-                                    _Info = _Info + "</" + property.Name + ">\r\n";
+                                    _Info = _ObjGenericType(_MethodInfo.Invoke(_Obj, null), _Info) + "\r\n";
+                                    _Info = _Info + "</" + member.Name + ">\r\n";
 
                                 }
                                 else
                                 //如果是数组
-                                    if (_MetodInfo.Invoke(_Obj, null).GetType().IsArray)
+                                    if (_MethodInfo.Invoke(_Obj, null).GetType().IsArray)
                                     {
-                                        _Info = _Info + "<" + property.Name + " type=\"" +
-                                            _MetodInfo.Invoke(_Obj, null).GetType().Name +
+                                        _Info = _Info + "<" + member.Name + " type=\"" +
+                                            _MethodInfo.Invoke(_Obj, null).GetType().Name +
                                             "\" >\r\n";
-                                        _Info = _ObjGenericType(_MetodInfo.Invoke(_Obj, null), _Info) + "\r\n";
-                                        _Info = _Info + "</" + property.Name + ">\r\n";
+                                        _Info = _ObjGenericType(_MethodInfo.Invoke(_Obj, null), _Info) + "\r\n";
+                                        _Info = _Info + "</" + member.Name + ">\r\n";
 
                                     }
                                     else
-                                    if (_MetodInfo.Invoke(_Obj, null).GetType().IsEnum)
+                                    if (_MethodInfo.Invoke(_Obj, null).GetType().IsEnum)
                                     {
-                                        _Info = _Info + "<" + property.Name + " type=\"" +
-                                             _MetodInfo.Invoke(_Obj, null).GetType().Name +
+                                        _Info = _Info + "<" + member.Name + " type=\"" +
+                                             _MethodInfo.Invoke(_Obj, null).GetType().Name +
                                              "\">" +
-                                             _StrToXml((_MetodInfo.Invoke(_Obj, null)).ToString()) +
-                                             "</" + property.Name + ">\r\n";
+                                             _StrToXml((_MethodInfo.Invoke(_Obj, null)).ToString()) +
+                                             "</" + member.Name + ">\r\n";
                                     }
                                     else
-                                        if (_MetodInfo.Invoke(_Obj, null).GetType() == new Hashtable().GetType())
+                                        if (_MethodInfo.Invoke(_Obj, null).GetType() == new Hashtable().GetType())
                                     {
-                                        _Info = _Info + "<" + property.Name + " type=\"" +
-                                            _MetodInfo.Invoke(_Obj, null).GetType().Name +
+                                        _Info = _Info + "<" + member.Name + " type=\"" +
+                                            _MethodInfo.Invoke(_Obj, null).GetType().Name +
                                             "\" >\r\n";
-                                        _Info = _ObjHashtable(_MetodInfo.Invoke(_Obj, null), _Info) + "\r\n";
-                                        _Info = _Info + "</" + property.Name + ">\r\n";
+                                        _Info = _ObjHashtable(_MethodInfo.Invoke(_Obj, null), _Info) + "\r\n";
+                                        _Info = _Info + "</" + member.Name + ">\r\n";
 
                                     }
                                     else
-                                        if (_MetodInfo.Invoke(_Obj, null).GetType() == new ArrayList().GetType())
+                                        if (_MethodInfo.Invoke(_Obj, null).GetType() == new ArrayList().GetType())
                                         {
-                                            _Info = _Info + "<" + property.Name + " type=\"" +
-                                                _MetodInfo.Invoke(_Obj, null).GetType().Name +
+                                            _Info = _Info + "<" + member.Name + " type=\"" +
+                                                _MethodInfo.Invoke(_Obj, null).GetType().Name +
                                                 "\" >\r\n";
-                                            _Info = _ObjGenericType(_MetodInfo.Invoke(_Obj, null), _Info);
-                                            _Info = _Info + "</" + property.Name + ">\r\n";
+                                            _Info = _ObjGenericType(_MethodInfo.Invoke(_Obj, null), _Info);
+                                            _Info = _Info + "</" + member.Name + ">\r\n";
 
                                         }
                                         else
                                         {
-                                            _Info = _Info + "<" + property.Name + " type=\"" +
-                                                _MetodInfo.Invoke(_Obj, null).GetType().Name +
+                                            _Info = _Info + "<" + member.Name + " type=\"" +
+                                                _MethodInfo.Invoke(_Obj, null).GetType().Name +
                                                 "\" >\r\n";
                                             //迭代调用此函数
-                                            _Info = _ObjForeach(_MetodInfo.Invoke(_Obj, null), _Info);
-                                            _Info = _Info + "</" + property.Name + ">\r\n";
+                                            _Info = _ObjForeach(_MethodInfo.Invoke(_Obj, null), _Info);
+                                            _Info = _Info + "</" + member.Name + ">\r\n";
                                         }
                             }
                             else
                             {
-                                _Info = _Info + "<" + property.Name + " type=\"" +
-                                             _MetodInfo.Invoke(_Obj, null).GetType().Name +
+                                _Info = _Info + "<" + member.Name + " type=\"" +
+                                             _MethodInfo.Invoke(_Obj, null).GetType().Name +
                                              "\">" +
-                                             _StrToXml((_MetodInfo.Invoke(_Obj, null)).ToString()) +
-                                             "</" + property.Name + ">\r\n";
+                                             _StrToXml((_MethodInfo.Invoke(_Obj, null)).ToString()) +
+                                             "</" + member.Name + ">\r\n";
                             }
                         }
                         catch { _Info = _InfoBefore; }
@@ -283,7 +283,7 @@ namespace ObjectToXml
                     _Info += "<item>\r\n</item>\r\n";
                 }
                 else
-                if (_IsVariable3(obj))
+                if (_IsStandardType(obj))
                 {
                     _Info += "<item>\r\n";
                     _Info = _Info + "<" + obj.GetType().Name +
@@ -343,11 +343,11 @@ namespace ObjectToXml
         /// </summary>
         /// <param name="_object"></param>
         /// <returns></returns>
-        private static bool _IsVariable3(object _object)
+        private static bool _IsStandardType(object _object)
         {
-            for (int i = 0; i < _Variable3.Count; i++)
+            for (int i = 0; i < _StandardTypes.Count; i++)
             {
-                if ((Type)_object.GetType() == (Type)_Variable3[i])
+                if ((Type)_object.GetType() == (Type)_StandardTypes[i])
                     return true;
             }
             return false;
@@ -378,46 +378,46 @@ namespace ObjectToXml
         #endregion
 
         #region 标准变量值数组
-        private static ArrayList _SetVariable3()
+        private static ArrayList _SetStandardTypes()
         {
-            ArrayList _Variable3 = new ArrayList();
+            ArrayList _StandardTypes = new ArrayList();
             int int1 = 1;
             //Int32
-            _Variable3.Add(int1.GetType());
+            _StandardTypes.Add(int1.GetType());
             //Byte
-            _Variable3.Add(Convert.ToByte(int1).GetType());
+            _StandardTypes.Add(Convert.ToByte(int1).GetType());
             //String
-            _Variable3.Add(Convert.ToString(int1).GetType());
+            _StandardTypes.Add(Convert.ToString(int1).GetType());
             //Boolean
-            _Variable3.Add(Convert.ToBoolean(int1).GetType());
+            _StandardTypes.Add(Convert.ToBoolean(int1).GetType());
             //DateTime
-            _Variable3.Add(Convert.ToDateTime("2009-06-01").GetType());
+            _StandardTypes.Add(Convert.ToDateTime("2009-06-01").GetType());
             //Char
-            _Variable3.Add(Convert.ToChar(int1).GetType());
+            _StandardTypes.Add(Convert.ToChar(int1).GetType());
             //Decimal
-            _Variable3.Add(Convert.ToDecimal(int1).GetType());
+            _StandardTypes.Add(Convert.ToDecimal(int1).GetType());
             //Double
-            _Variable3.Add(Convert.ToDouble(int1).GetType());
+            _StandardTypes.Add(Convert.ToDouble(int1).GetType());
             //Int16
-            _Variable3.Add(Convert.ToInt16(int1).GetType());
+            _StandardTypes.Add(Convert.ToInt16(int1).GetType());
             //Int32
-            _Variable3.Add(Convert.ToInt32(int1).GetType());
+            _StandardTypes.Add(Convert.ToInt32(int1).GetType());
             //Int64
-            _Variable3.Add(Convert.ToInt64(int1).GetType());
+            _StandardTypes.Add(Convert.ToInt64(int1).GetType());
             //SByte
-            _Variable3.Add(Convert.ToSByte(int1).GetType());
+            _StandardTypes.Add(Convert.ToSByte(int1).GetType());
             //Single
-            _Variable3.Add(Convert.ToSingle(int1).GetType());
+            _StandardTypes.Add(Convert.ToSingle(int1).GetType());
             //UInt16
-            _Variable3.Add(Convert.ToUInt16(int1).GetType());
+            _StandardTypes.Add(Convert.ToUInt16(int1).GetType());
             //UInt32
-            _Variable3.Add(Convert.ToUInt32(int1).GetType());
+            _StandardTypes.Add(Convert.ToUInt32(int1).GetType());
             //UInt64
-            _Variable3.Add(Convert.ToUInt64(int1).GetType());
+            _StandardTypes.Add(Convert.ToUInt64(int1).GetType());
             //Guid
-            _Variable3.Add(Guid.Empty.GetType());
+            _StandardTypes.Add(Guid.Empty.GetType());
 
-            return _Variable3;
+            return _StandardTypes;
         }
         #endregion
 
