@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Reflection;
 using System.Collections;
 using System.Xml;
@@ -143,7 +142,7 @@ namespace ObjectToXml
                              "</" + member.Name + ">\r\n";
                     }
                     else
-                        if (_FieldInfo.GetValue(_Obj).GetType() == new Hashtable().GetType())
+                        if (_FieldInfo.GetValue(_Obj).GetType() == typeof(Hashtable))
                         {
                             _Info = _Info + "<" + _FieldInfo.Name + " type=\"" +
                                 _FieldInfo.GetValue(_Obj).GetType().Name +
@@ -153,7 +152,7 @@ namespace ObjectToXml
 
                         }
                         else
-                            if (_FieldInfo.GetValue(_Obj).GetType() == new ArrayList().GetType())
+                            if (_FieldInfo.GetValue(_Obj).GetType() == typeof(ArrayList))
                             {
                                 _Info = _Info + "<" + member.Name + " type=\"" +
                                     _FieldInfo.GetValue(_Obj).GetType().Name +
@@ -221,7 +220,7 @@ namespace ObjectToXml
                                              "</" + member.Name + ">\r\n";
                                     }
                                     else
-                                        if (_MethodInfo.Invoke(_Obj, null).GetType() == new Hashtable().GetType())
+                                        if (_MethodInfo.Invoke(_Obj, null).GetType() == typeof(Hashtable))
                                     {
                                         _Info = _Info + "<" + member.Name + " type=\"" +
                                             _MethodInfo.Invoke(_Obj, null).GetType().Name +
@@ -231,7 +230,7 @@ namespace ObjectToXml
 
                                     }
                                     else
-                                        if (_MethodInfo.Invoke(_Obj, null).GetType() == new ArrayList().GetType())
+                                        if (_MethodInfo.Invoke(_Obj, null).GetType() == typeof(ArrayList))
                                         {
                                             _Info = _Info + "<" + member.Name + " type=\"" +
                                                 _MethodInfo.Invoke(_Obj, null).GetType().Name +
@@ -347,7 +346,7 @@ namespace ObjectToXml
         {
             for (int i = 0; i < _StandardTypes.Count; i++)
             {
-                if ((Type)_object.GetType() == (Type)_StandardTypes[i])
+                if (_object.GetType() == (Type)_StandardTypes[i])
                     return true;
             }
             return false;
@@ -381,41 +380,38 @@ namespace ObjectToXml
         private static ArrayList _SetStandardTypes()
         {
             ArrayList _StandardTypes = new ArrayList();
-            int int1 = 1;
-            //Int32
-            _StandardTypes.Add(int1.GetType());
             //Byte
-            _StandardTypes.Add(Convert.ToByte(int1).GetType());
+            _StandardTypes.Add(typeof(Byte));
             //String
-            _StandardTypes.Add(Convert.ToString(int1).GetType());
+            _StandardTypes.Add(typeof(String));
             //Boolean
-            _StandardTypes.Add(Convert.ToBoolean(int1).GetType());
+            _StandardTypes.Add(typeof(Boolean));
             //DateTime
-            _StandardTypes.Add(Convert.ToDateTime("2009-06-01").GetType());
+            _StandardTypes.Add(typeof(DateTime));
             //Char
-            _StandardTypes.Add(Convert.ToChar(int1).GetType());
+            _StandardTypes.Add(typeof(Char));
             //Decimal
-            _StandardTypes.Add(Convert.ToDecimal(int1).GetType());
+            _StandardTypes.Add(typeof(Decimal));
             //Double
-            _StandardTypes.Add(Convert.ToDouble(int1).GetType());
+            _StandardTypes.Add(typeof(Double));
             //Int16
-            _StandardTypes.Add(Convert.ToInt16(int1).GetType());
+            _StandardTypes.Add(typeof(Int16));
             //Int32
-            _StandardTypes.Add(Convert.ToInt32(int1).GetType());
+            _StandardTypes.Add(typeof(Int32));
             //Int64
-            _StandardTypes.Add(Convert.ToInt64(int1).GetType());
+            _StandardTypes.Add(typeof(Int64));
             //SByte
-            _StandardTypes.Add(Convert.ToSByte(int1).GetType());
+            _StandardTypes.Add(typeof(SByte));
             //Single
-            _StandardTypes.Add(Convert.ToSingle(int1).GetType());
+            _StandardTypes.Add(typeof(Single));
             //UInt16
-            _StandardTypes.Add(Convert.ToUInt16(int1).GetType());
+            _StandardTypes.Add(typeof(UInt16));
             //UInt32
-            _StandardTypes.Add(Convert.ToUInt32(int1).GetType());
+            _StandardTypes.Add(typeof(UInt32));
             //UInt64
-            _StandardTypes.Add(Convert.ToUInt64(int1).GetType());
+            _StandardTypes.Add(typeof(UInt64));
             //Guid
-            _StandardTypes.Add(Guid.Empty.GetType());
+            _StandardTypes.Add(typeof(Guid));
 
             return _StandardTypes;
         }
