@@ -258,7 +258,7 @@ namespace WA_Interface
         {
             Rectangle _Rec = new Rectangle(0, 0, this.Width, this.Height);
             G_WaBorder(e, _Rec);
-            G_WaBor(e, _Rec);
+            G_WaBar(e, _Rec);
             G_WaBarIcon(e);
             G_WaTitle(e);
         }
@@ -277,9 +277,9 @@ namespace WA_Interface
             e.Graphics.DrawRectangle(mypen, rect1);
         }
         /// <summary>
-        /// 绘制Bor
+        /// 绘制标题栏
         /// </summary>
-        private void G_WaBor(PaintEventArgs e, Rectangle _Rec)
+        private void G_WaBar(PaintEventArgs e, Rectangle _Rec)
         {
             Rectangle rect1;
             LinearGradientBrush mybrush;
