@@ -2,10 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Drawing.Imaging;
-using System.IO;
 using System.Windows.Forms;
-using System.Drawing.Printing;
 
 namespace WA_Interface
 {
@@ -378,8 +375,6 @@ namespace WA_Interface
                         theBitMap.SetPixel(i, j, Color.FromArgb(rgb, rgb, rgb));
                 }
             }
-            MemoryStream ms = new MemoryStream();
-            theBitMap.Save(ms, ImageFormat.Png);
             return theBitMap;
         }
         #endregion

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Linq.Expressions;
 using System.Windows.Forms;
 
 namespace WA_Interface
